@@ -1,0 +1,129 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Spawns one obstacle per cycle. Start waits, Restart picks a lane and Emitter spawns, then
+/// Emitter calls Start again, so the cycle repeats indefinitely.
+/// </summary>
+[Serializable]
+public class RoadBlocksCreator : MonoBehaviour
+{
+    public bool canCreate;
+
+    public GameObject[] roadBlocks;
+
+    public int roadBlocksQTY = 1;
+
+    public float interval = 1f;
+
+    public float intervalA = 1f;
+
+    public float intervalB = 1f;
+
+    public float laneChange;
+
+    public float position01;
+
+    public float position02;
+
+    public float position03;
+
+    public float position04;
+
+    public virtual IEnumerator Start()
+    {
+        // Only the first cycle gets this extra one-second delay, because canCreate stays true
+        // afterwards.
+        if (!canCreate)
+        {
+            yield return (object)new WaitForSeconds(1f);
+            canCreate = true;
+        }
+        // Update keeps intervalA equal to intervalB, so this gives a fixed wait of 1, 0.8 or 0.6
+        // seconds.
+        interval = UnityEngine.Random.Range(intervalA, intervalB);
+        yield return (object)new WaitForSeconds(interval);
+        StartCoroutine_Auto(Restart());
+    }
+
+    public virtual void Emitter()
+    {
+        // At a speed of 10 or less nothing spawns, but the cycle continues.
+        if (!(Controller.speed <= 10f))
+        {
+            // roadBlocksQTY must not exceed roadBlocks.Length. The index runs from 0 to
+            // roadBlocksQTY - 1.
+            GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)roadBlocks[UnityEngine.Random.Range(0, roadBlocksQTY)]);
+            var position = gameObject.transform.position;
+            position.x = transform.position.x;
+            gameObject.transform.position = position;
+            float y = transform.position.y + 0.2f;
+            Vector3 position2 = gameObject.transform.position;
+            position2.y = y;
+            gameObject.transform.position = position2;
+            float z = transform.position.z;
+            Vector3 position3 = gameObject.transform.position;
+            position3.z = z;
+            gameObject.transform.position = position3;
+        }
+        StartCoroutine_Auto(Start());
+    }
+
+    public virtual IEnumerator Restart()
+    {
+        // The integer Range excludes its upper bound, so this gives 1 to 4 and picks one of four
+        // lanes.
+        int num = UnityEngine.Random.Range(1, 5);
+        if (num == 1)
+        {
+            float x = position01;
+            Vector3 position = transform.position;
+            position.x = x;
+            transform.position = position;
+        }
+        if (num == 2)
+        {
+            float x2 = position02;
+            Vector3 position2 = transform.position;
+            position2.x = x2;
+            transform.position = position2;
+        }
+        if (num == 3)
+        {
+            float x3 = position03;
+            Vector3 position3 = transform.position;
+            position3.x = x3;
+            transform.position = position3;
+        }
+        if (num == 4)
+        {
+            float x4 = position04;
+            Vector3 position4 = transform.position;
+            position4.x = x4;
+            transform.position = position4;
+        }
+        yield return (object)new WaitForSeconds(0.1f);
+        Emitter();
+    }
+
+    public virtual void Update()
+    {
+        if (Controller.maxSpeed > 0 && Controller.maxSpeed < 160)
+        {
+            intervalA = 1f;
+            intervalB = 1f;
+        }
+        if (Controller.maxSpeed > 161 && Controller.maxSpeed < 240)
+        {
+            intervalA = 0.8f;
+            intervalB = 0.8f;
+        }
+        if (Controller.maxSpeed > 240)
+        {
+            intervalA = 0.6f;
+            intervalB = 0.6f;
+        }
+    }
+}
