@@ -32,8 +32,7 @@ public class CameraPoint : MonoBehaviour
 	
 	public virtual void  Crashed()
 	{
-		// Plays the default clip, not the crashed field.
-		GetComponent<Animation>().Play();
+		GetComponent<Animation>().Play(crashed.name);
 	}
 	
 	public virtual void  Update()

@@ -1,5 +1,7 @@
 // Builds test scenes from the game's own classes on the engine stand-in, as the example does.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -8,18 +10,24 @@ using Xunit;
 
 static class Scene
 {
-	/// <summary>An empty scene, with the game's static state as at start.</summary>
-	public static void New()
+	static readonly Dictionary<FieldInfo, object> start = new Dictionary<FieldInfo, object>();
+
+	static Scene()
 	{
-		Host.Reset();
-		foreach (Type type in typeof(Controller).Assembly.GetTypes())
+		foreach (Type type in typeof(Controller).Assembly.GetTypes().Concat(typeof(Host).Assembly.GetTypes()))
 		{
 			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 			{
-				if (!field.IsLiteral && !field.IsInitOnly) field.SetValue(null, null);
+				if (!field.IsLiteral && !field.IsInitOnly && !type.ContainsGenericParameters) start[field] = field.GetValue(null);
 			}
-			type.TypeInitializer?.Invoke(null, null);
 		}
+	}
+
+	/// <summary>An empty scene, with the static state of the game and the engine as at start.</summary>
+	public static void New()
+	{
+		foreach (KeyValuePair<FieldInfo, object> field in start) field.Key.SetValue(null, field.Value);
+		Host.Reset();
 		Screen.width = 1920;
 		Screen.height = 1080;
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
@@ -48,6 +56,11 @@ static class Scene
 		return button;
 	}
 
+	/// <summary>Delivers a trigger that the car meets.</summary>
+	public static void Meet(Component trigger, Component car) => trigger.gameObject.SendMessage("OnTriggerEnter", car.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
+
+	public static int Count(string name) => Host.scene.FindAll(o => o.name == name).Count;
+
 	public static void Click(float x, float y)
 	{
 		Input.mousePosition = new Vector3(x, y);
@@ -72,4 +85,16 @@ static class Scene
 		Add<CameraPoint>("CameraPoint").gameObject.AddComponent<Animation>();
 		return player;
 	}
+}
+
+/// <summary>Hears the messages that the scene's unwritten parts would receive.</summary>
+public class Messages : MonoBehaviour
+{
+	public List<string> heard = new List<string>();
+
+	void Jump() => heard.Add("Jump");
+	void Crouch() => heard.Add("Crouch");
+	void PassengerGetIn() => heard.Add("PassengerGetIn");
+	void FallUp() => heard.Add("FallUp");
+	void FallUpDown() => heard.Add("FallUpDown");
 }
