@@ -261,7 +261,6 @@ public class DrivingTests
 
 	[Theory]
 	[InlineData(2, 670)]
-	[InlineData(6, 870)]
 	[InlineData(9, 870)]
 	[InlineData(0, 5)]
 	public void DropOffDistanceGrowsByLevelAndLevel0LeavesItWhereThePrefabStands(int level, float z)

@@ -97,4 +97,5 @@ public class Messages : MonoBehaviour
 	void PassengerGetIn() => heard.Add("PassengerGetIn");
 	void FallUp() => heard.Add("FallUp");
 	void FallUpDown() => heard.Add("FallUpDown");
+	void Button() => heard.Add("Button");
 }
