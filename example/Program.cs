@@ -10,7 +10,6 @@ static class Program
 	{
 		Screen.width = 1920;
 		Screen.height = 1080;
-		Random.seed = 1;
 
 		GameObject controller = new GameObject("Controller");
 		controller.AddComponent<Controller>();

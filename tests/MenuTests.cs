@@ -226,13 +226,13 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void YesDownloadsThePromotionAndOpensIt()
+	public async Task YesDownloadsThePromotionAndOpensIt()
 	{
 		Scene.New();
 		Task<string> request = Serve("https://promo.example/game");
 		Entry_CrossPromotion_Button_Yes yes = Prompt<Entry_CrossPromotion_Button_Yes>();
 		Host.Frame(0.1f);
-		Assert.Matches(@"^GET http://promo\.example/CrossPromotion_Text_0[123]\.txt ", request.Result);
+		Assert.Matches(@"^GET http://promo\.example/CrossPromotion_Text_0[123]\.txt ", await request);
 		Assert.True(SpinWait.SpinUntil(() => yes.w.isDone, 5000));
 		Scene.Click(75, 465);
 		Assert.Equal("https://promo.example/game", Application.openedURL);
