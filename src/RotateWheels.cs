@@ -6,10 +6,7 @@ public class RotateWheels : MonoBehaviour
 {
     public virtual void Update()
     {
-        // Increments the raw quaternion x component, not an Euler angle in degrees.
-        float rotationX = transform.rotation.x + 320 * Time.deltaTime;
-        Quaternion rotation = transform.rotation;
-        rotation.x = rotationX;
-        transform.rotation = rotation;
+        // Turns the wheel 320 degrees a second about its own x axis.
+        transform.rotation = transform.rotation * Quaternion.Euler(new Vector3(320 * Time.deltaTime, 0, 0));
     }
 }

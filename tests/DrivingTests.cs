@@ -21,7 +21,9 @@ public class DrivingTests
 		Assert.True(player.audio.pitch > 1.2f);
 		Assert.True(flame.enabled);
 		Assert.True(GameObject.Find("CameraPoint").transform.localPosition.z < -0.3f);
-		Assert.True(wheel.transform.rotation.x > 0);
+		// 320 degrees about x in the second: x = sin 160°, w = cos 160°.
+		Assert.Equal(0.342f, wheel.transform.rotation.x, 3);
+		Assert.Equal(-0.940f, wheel.transform.rotation.w, 3);
 
 		player.rigidbody.velocity = new Vector3(0, 0, 21);
 		Host.Frame(0.1f);
