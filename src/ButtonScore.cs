@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -15,7 +14,7 @@ public class ScoreTableDistance : MonoBehaviour
 	public virtual void  Update()
 	{
 		// Distance shows one decimal place, for example 12.345 becomes "12.3 m".
-		GetComponent<GUIText>().text = RuntimeServices.op_Addition(Controller.distance.ToString("F1"), " m");
+		GetComponent<GUIText>().text = Controller.distance.ToString("F1") + " m";
 	}
 	
 	public virtual void  Main()
@@ -37,7 +36,7 @@ public class ScoreTableRecord : MonoBehaviour
 	public virtual void  Update()
 	{
 		// Although labelled as a record, it is shown with a dollar sign like the money readouts.
-		GetComponent<GUIText>().text = RuntimeServices.op_Addition("$ ", Controller.record.ToString());
+		GetComponent<GUIText>().text = "$ " + Controller.record.ToString();
 	}
 	
 	/// <summary>
@@ -65,7 +64,7 @@ public class ScoreTableScore : MonoBehaviour
 	
 	public virtual void  Update()
 	{
-		GetComponent<GUIText>().text = RuntimeServices.op_Addition("$ ", Controller.money.ToString());
+		GetComponent<GUIText>().text = "$ " + Controller.money.ToString();
 	}
 	
 	public virtual void  Main()
@@ -82,7 +81,7 @@ public class ScoreTableTotalMoney : MonoBehaviour
 	
 	public virtual void  Update()
 	{
-		GetComponent<GUIText>().text = RuntimeServices.op_Addition("$ ", Controller.totalMoney.ToString());
+		GetComponent<GUIText>().text = "$ " + Controller.totalMoney.ToString();
 	}
 	
 	public virtual void  Main()

@@ -1,5 +1,3 @@
-using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
