@@ -43,8 +43,8 @@ public class ButtonMusicNo : MonoBehaviour
 	public virtual void  Update()
 	{
 		// The "music off" icon is visible only while music is muted (value 1).
-		if (Controller.music == 0) ((GUITexture) GetComponent(typeof(GUITexture))).enabled = false;
-		if (Controller.music == 1) ((GUITexture) GetComponent(typeof(GUITexture))).enabled = true;
+		if (Controller.music == 0) GetComponent<GUITexture>().enabled = false;
+		if (Controller.music == 1) GetComponent<GUITexture>().enabled = true;
 	}
 	
 	public virtual void  Main()

@@ -58,17 +58,17 @@ public class Player : MonoBehaviour
         // step.
         if (Controller.turbo && !Controller.gettingPassenger && !Controller.crashed && !Controller.timesUp)
         {
-            if (!(((AudioSource)GetComponent(typeof(AudioSource))).pitch > 1.6f))
+            if (!(GetComponent<AudioSource>().pitch > 1.6f))
             {
-                ((AudioSource)GetComponent(typeof(AudioSource))).pitch = ((AudioSource)GetComponent(typeof(AudioSource))).pitch + 0.3f * Time.deltaTime;
+                GetComponent<AudioSource>().pitch = GetComponent<AudioSource>().pitch + 0.3f * Time.deltaTime;
             }
         }
         // Off turbo, pitch falls back toward 1 at the same rate and can end slightly below 1.
         if (!Controller.turbo)
         {
-            if (!(((AudioSource)GetComponent(typeof(AudioSource))).pitch < 1))
+            if (!(GetComponent<AudioSource>().pitch < 1))
             {
-                ((AudioSource)GetComponent(typeof(AudioSource))).pitch = ((AudioSource)GetComponent(typeof(AudioSource))).pitch - 0.3f * Time.deltaTime;
+                GetComponent<AudioSource>().pitch = GetComponent<AudioSource>().pitch - 0.3f * Time.deltaTime;
             }
             Controller.maxSpeed = 100;
         }
@@ -78,7 +78,7 @@ public class Player : MonoBehaviour
         }
         // This is the squared speed, so a maxSpeed of 100 means 10 m/s and a maxSpeed of 400 means
         // 20 m/s.
-        speed = ((Rigidbody)GetComponent<Rigidbody>()).velocity.sqrMagnitude;
+        speed = GetComponent<Rigidbody>().velocity.sqrMagnitude;
         if (!Controller.crashed)
         {
             // After a crash, Controller.speed keeps the last value from before the crash.
@@ -205,7 +205,7 @@ public class Player : MonoBehaviour
             if (!GamePlayController.scoreTable)
             {
                 GamePlayController.scoreTable = true;
-                GameObject scoreTableInstace = (GameObject)Instantiate((UnityEngine.Object)scoreTable);
+                GameObject scoreTableInstace = (GameObject)Instantiate(scoreTable);
                 scoreTableInstace.SendMessage("Crashed", SendMessageOptions.DontRequireReceiver);
             }
         }
@@ -241,7 +241,7 @@ public class Player : MonoBehaviour
             moneyAddPitch++;
         }
         moneyPitchCount += 10;
-        GameObject money = (GameObject)Instantiate((UnityEngine.Object)moneyEffect);
+        GameObject money = (GameObject)Instantiate(moneyEffect);
         GameObject textFloatingInstance;
         Vector3 moneyPosition = money.transform.position;
         moneyPosition.x = transform.position.x;
@@ -252,7 +252,7 @@ public class Player : MonoBehaviour
         moneyPosition = money.transform.position;
         moneyPosition.z = transform.position.z + 2;
         money.transform.position = moneyPosition;
-        textFloatingInstance = (GameObject)Instantiate((UnityEngine.Object)messageMoneySmall);
+        textFloatingInstance = (GameObject)Instantiate(messageMoneySmall);
         textFloatingInstance.transform.parent = transform;
         Vector3 textPosition = textFloatingInstance.transform.position;
         textPosition.x = transform.position.x;
@@ -291,7 +291,7 @@ public class Player : MonoBehaviour
             moneyAddPitch++;
         }
         moneyPitchCount += 10;
-        GameObject money = (GameObject)Instantiate((UnityEngine.Object)moneyEffect);
+        GameObject money = (GameObject)Instantiate(moneyEffect);
         GameObject textFloatingInstance;
         Vector3 moneyPosition = money.transform.position;
         moneyPosition.x = transform.position.x;
@@ -302,7 +302,7 @@ public class Player : MonoBehaviour
         moneyPosition = money.transform.position;
         moneyPosition.z = transform.position.z + 2;
         money.transform.position = moneyPosition;
-        textFloatingInstance = (GameObject)Instantiate((UnityEngine.Object)messageMoneyMedium);
+        textFloatingInstance = (GameObject)Instantiate(messageMoneyMedium);
         textFloatingInstance.transform.parent = transform;
         Vector3 textPosition = textFloatingInstance.transform.position;
         textPosition.x = transform.position.x;
@@ -341,7 +341,7 @@ public class Player : MonoBehaviour
             moneyAddPitch++;
         }
         moneyPitchCount += 10;
-        GameObject money = (GameObject)Instantiate((UnityEngine.Object)moneyEffect);
+        GameObject money = (GameObject)Instantiate(moneyEffect);
         GameObject textFloatingInstance;
         Vector3 moneyPosition = money.transform.position;
         moneyPosition.x = transform.position.x;
@@ -352,7 +352,7 @@ public class Player : MonoBehaviour
         moneyPosition = money.transform.position;
         moneyPosition.z = transform.position.z + 2;
         money.transform.position = moneyPosition;
-        textFloatingInstance = (GameObject)Instantiate((UnityEngine.Object)messageMoneyBig);
+        textFloatingInstance = (GameObject)Instantiate(messageMoneyBig);
         textFloatingInstance.transform.parent = transform;
         Vector3 textPosition = textFloatingInstance.transform.position;
         textPosition.x = transform.position.x;
@@ -372,7 +372,7 @@ public class Player : MonoBehaviour
     public virtual void AddTime30()
     {
         audio.PlayOneShot(timesSound);
-        GameObject money = (GameObject)Instantiate((UnityEngine.Object)moneyEffect);
+        GameObject money = (GameObject)Instantiate(moneyEffect);
         GameObject textFloatingInstance;
         Vector3 moneyPosition = money.transform.position;
         moneyPosition.x = transform.position.x;
@@ -383,7 +383,7 @@ public class Player : MonoBehaviour
         moneyPosition = money.transform.position;
         moneyPosition.z = transform.position.z + 2;
         money.transform.position = moneyPosition;
-        textFloatingInstance = (GameObject)Instantiate((UnityEngine.Object)messageTimeAdd30);
+        textFloatingInstance = (GameObject)Instantiate(messageTimeAdd30);
         textFloatingInstance.transform.parent = transform;
         Vector3 textPosition = textFloatingInstance.transform.position;
         textPosition.x = transform.position.x;
@@ -405,7 +405,7 @@ public class Player : MonoBehaviour
         audio.Stop();
         audio.PlayOneShot(carSkid);
         Controller.timesUp = true;
-        GameObject timesUpInstance = (GameObject)Instantiate((UnityEngine.Object)messageTimesUp);
+        GameObject timesUpInstance = (GameObject)Instantiate(messageTimesUp);
         timesUpInstance.transform.parent = transform;
         Vector3 messagePosition = timesUpInstance.transform.position;
         messagePosition.x = transform.position.x;

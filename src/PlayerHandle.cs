@@ -58,7 +58,7 @@ public class PlayerHandle : MonoBehaviour
             {
                 {
                     secondPressPos = new Vector2(touch.position.x, touch.position.y);
-                    currentSwipe = new Vector3(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
+                    currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
                     currentSwipe.Normalize();
                     // On the unit vector, |x| < 0.5 means within 30 degrees of vertical. A tap
                     // gives a zero vector, which matches neither branch.

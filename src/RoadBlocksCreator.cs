@@ -37,13 +37,13 @@ public class RoadBlocksCreator : MonoBehaviour
         // afterwards.
         if (!canCreate)
         {
-            yield return (object)new WaitForSeconds(1f);
+            yield return new WaitForSeconds(1f);
             canCreate = true;
         }
         // Update keeps intervalA equal to intervalB, so this gives a fixed wait of 1, 0.8 or 0.6
         // seconds.
         interval = UnityEngine.Random.Range(intervalA, intervalB);
-        yield return (object)new WaitForSeconds(interval);
+        yield return new WaitForSeconds(interval);
         StartCoroutine_Auto(Restart());
     }
 
@@ -54,7 +54,7 @@ public class RoadBlocksCreator : MonoBehaviour
         {
             // roadBlocksQTY must not exceed roadBlocks.Length. The index runs from 0 to
             // roadBlocksQTY - 1.
-            GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)roadBlocks[UnityEngine.Random.Range(0, roadBlocksQTY)]);
+            GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(roadBlocks[UnityEngine.Random.Range(0, roadBlocksQTY)]);
             var position = gameObject.transform.position;
             position.x = transform.position.x;
             gameObject.transform.position = position;
@@ -103,7 +103,7 @@ public class RoadBlocksCreator : MonoBehaviour
             position4.x = x4;
             transform.position = position4;
         }
-        yield return (object)new WaitForSeconds(0.1f);
+        yield return new WaitForSeconds(0.1f);
         Emitter();
     }
 

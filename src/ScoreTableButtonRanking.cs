@@ -14,7 +14,7 @@ public class ScoreTableButtonRanking : MonoBehaviour
 			audio.Play();
 			// The score is submitted before the leaderboard opens so the board can include the
 			// latest record.
-			GoogleGPGS.Instance().SubmitScore("YOUR_LEADERBOARD_ID", (long) Controller.record);
+			GoogleGPGS.Instance().SubmitScore("YOUR_LEADERBOARD_ID", Controller.record);
 			GoogleGPGS.Instance().ShowLeaderboard("YOUR_LEADERBOARD_ID");
 		}
 	}

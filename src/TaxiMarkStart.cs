@@ -39,7 +39,7 @@ public class TaxiMarkStart : MonoBehaviour
 			yield return new WaitForSeconds(3);
 			other.audio.Play();
 			Controller.gettingPassenger = false;
-			GameObject finishMark = ((GameObject)(Instantiate(taxiMarkFinish)));
+			GameObject finishMark = (GameObject)Instantiate(taxiMarkFinish);
 			Vector3 finishPosition = finishMark.transform.position;
 			finishPosition.x = this.transform.position.x;
 			finishMark.transform.position = finishPosition;

@@ -24,7 +24,7 @@ public class TimeController : MonoBehaviour
 	{
 		   guiText.material = greenFont;
 		player = GameObject.Find("Player");
-		time = ((int)(Controller.time));
+		time = (int)Controller.time;
 		Time01();
 	}
 
@@ -78,7 +78,7 @@ public class TimeController : MonoBehaviour
 			player.SendMessage("TimesUp", SendMessageOptions.DontRequireReceiver);
 			GamePlayController.scoreTable = true;
 			yield return new WaitForSeconds(2);
-			scoreTableInstace = ((GameObject)(Instantiate(scoreTable)));
+			scoreTableInstace = (GameObject)Instantiate(scoreTable);
 		}
 		
 		if (scoreTableInstace != null)

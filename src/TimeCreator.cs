@@ -42,7 +42,7 @@ public class TimeCreator : MonoBehaviour
 		{
 			// objectQTY must not be larger than the array length; Range's upper bound is
 			// exclusive.
-			GameObject instanced = ((GameObject)(Instantiate(@object[UnityEngine.Random.Range(0, objectQTY)])));
+			GameObject instanced = (GameObject)Instantiate(@object[UnityEngine.Random.Range(0, objectQTY)]);
 			Vector3 positionX = instanced.transform.position;
 			positionX.x = this.transform.position.x;
 			instanced.transform.position = positionX;

@@ -29,7 +29,7 @@ public class VehicleCrossingEmitter : MonoBehaviour
         if (UnityEngine.Random.Range(1, 4) < 2 && Controller.canPlay == flag)
         {
             // vehiclesQTY must not exceed vehicles.Length.
-            GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)vehicles[UnityEngine.Random.Range(0, vehiclesQTY)]);
+            GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(vehicles[UnityEngine.Random.Range(0, vehiclesQTY)]);
             var position = gameObject.transform.position;
             position.x = transform.position.x;
             gameObject.transform.position = position;

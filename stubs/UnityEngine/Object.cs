@@ -82,8 +82,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
-
 		public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
 
 		/// <summary>Calls the method of that name on every MonoBehaviour of this object; the host passes a collider with it.</summary>
@@ -133,7 +131,6 @@ namespace UnityEngine
 		public GUITexture guiTexture => GetComponent<GUITexture>();
 
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public void SendMessage(string methodName, SendMessageOptions options) => gameObject.SendMessage(methodName, options);
 		internal Component Clone() => (Component)MemberwiseClone();
 	}
