@@ -23,10 +23,8 @@ public class BackGroundCity : MonoBehaviour
 		// unchanged.
 		float zAxis = player.transform.position.z + distanceFromPlayer;
 		Vector3 position = transform.position;
-		float newZ;
-		position.z = newZ = zAxis;
-		Vector3 newPosition;
-		transform.position = newPosition = position;
+		position.z = zAxis;
+		transform.position = position;
 	}
 	
 	public virtual void  Main()

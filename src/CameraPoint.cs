@@ -39,23 +39,20 @@ public class CameraPoint : MonoBehaviour
 	{
 		float zAxis;
 		Vector3 forwardPosition;
-		float forwardZ;
-		Vector3 newForwardPosition;
 		float backZAxis;
 		Vector3 backPosition;
 
-        bool turboOn = true;
 		// During turbo the camera eases back 0.5 units per second until local z reaches -0.34;
 		// otherwise it returns at the same rate toward 0.
-		if (Controller.turbo == turboOn)
+		if (Controller.turbo)
 		{
 			// The limit may overshoot by one frame's step, since the check runs before the move.
 			if (!(transform.localPosition.z <= -0.34f))
 			{
 				zAxis = transform.localPosition.z - 1 * Time.deltaTime / 2;
 				forwardPosition = transform.localPosition;
-				forwardPosition.z = forwardZ = zAxis;
-				transform.localPosition = newForwardPosition = forwardPosition;
+				forwardPosition.z = zAxis;
+				transform.localPosition = forwardPosition;
 			}
 		}
 		else if (!Controller.turbo)

@@ -12,10 +12,8 @@ public class CenterObject : MonoBehaviour
 		// Places the object at a fixed x on the road centre line, keeping its y and z.
 		float xAxis = -0.0187f;
 		Vector3 position = transform.position;
-		float newX;
-		position.x = newX = xAxis;
-		Vector3 newPosition;
-		transform.position = newPosition = position;
+		position.x = xAxis;
+		transform.position = position;
 	}
 	
 	public virtual void  Main()
@@ -34,8 +32,6 @@ public class CenterObjectSides : MonoBehaviour
 	{
 		float xAxis;
 		Vector3 leftPosition;
-		float leftX;
-		Vector3 newLeftPosition;
 		float rightXAxis;
 		Vector3 rightPosition;
 		// Random.Range(1, 10) gives 1 to 9, so values 1 to 4 (4 out of 9) go left and 5 to 9 go
@@ -44,8 +40,8 @@ public class CenterObjectSides : MonoBehaviour
 		{
 			xAxis = -0.817f;
 			leftPosition = transform.position;
-			leftPosition.x = leftX = xAxis;
-			transform.position = newLeftPosition = leftPosition;
+			leftPosition.x = xAxis;
+			transform.position = leftPosition;
 		}
 		else
 		{

@@ -27,10 +27,8 @@ public class CityCreator : MonoBehaviour
 			// The next segment is placed 70 units ahead of the player, not ahead of this segment.
 			float zAxis = main.transform.position.z + 70;
 			Vector3 position = newLocation.transform.position;
-			float newZ;
-			position.z = newZ = zAxis;
-			Vector3 newPosition;
-			newLocation.transform.position = newPosition = position;
+			position.z = zAxis;
+			newLocation.transform.position = position;
 			// The trigger is destroyed after one spawn so each segment adds only one new segment.
 			Object.Destroy(gameObject);
 		}

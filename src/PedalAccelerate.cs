@@ -23,7 +23,6 @@ public class PedalAccelerate : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool show = true;
 		// Turbo turns on only while the pedal is held and speed is below 110; releasing the pedal
 		// always turns it off.
 		if (Input.GetMouseButton(0) && guiTexture.HitTest(Input.mousePosition))
@@ -35,7 +34,7 @@ public class PedalAccelerate : MonoBehaviour
 		}
 		else
 		{
-			if (Controller.turbo == show)
+			if (Controller.turbo)
 			{
 				Controller.turbo = false;
 			}
