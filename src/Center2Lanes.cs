@@ -13,27 +13,24 @@ public class Center2Lanes : MonoBehaviour
     {
         // The integer Range excludes 4, so this gives 1 to 3. One of three x positions is picked
         // once, and y and z are kept.
-        int num = UnityEngine.Random.Range(1, 4);
-        if (num == 1)
+        int lane = UnityEngine.Random.Range(1, 4);
+        if (lane == 1)
         {
-            float x = position01;
             Vector3 position = transform.position;
-            position.x = x;
+            position.x = position01;
             transform.position = position;
         }
-        if (num == 2)
+        if (lane == 2)
         {
-            float x2 = position02;
-            Vector3 position2 = transform.position;
-            position2.x = x2;
-            transform.position = position2;
+            Vector3 position = transform.position;
+            position.x = position02;
+            transform.position = position;
         }
-        if (num == 3)
+        if (lane == 3)
         {
-            float x3 = position03;
-            Vector3 position3 = transform.position;
-            position3.x = x3;
-            transform.position = position3;
+            Vector3 position = transform.position;
+            position.x = position03;
+            transform.position = position;
         }
     }
 }

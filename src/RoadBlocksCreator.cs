@@ -54,18 +54,16 @@ public class RoadBlocksCreator : MonoBehaviour
         {
             // roadBlocksQTY must not exceed roadBlocks.Length. The index runs from 0 to
             // roadBlocksQTY - 1.
-            GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(roadBlocks[UnityEngine.Random.Range(0, roadBlocksQTY)]);
-            var position = gameObject.transform.position;
+            GameObject roadBlock = (GameObject)UnityEngine.Object.Instantiate(roadBlocks[UnityEngine.Random.Range(0, roadBlocksQTY)]);
+            var position = roadBlock.transform.position;
             position.x = transform.position.x;
-            gameObject.transform.position = position;
-            float y = transform.position.y + 0.2f;
-            Vector3 position2 = gameObject.transform.position;
-            position2.y = y;
-            gameObject.transform.position = position2;
-            float z = transform.position.z;
-            Vector3 position3 = gameObject.transform.position;
-            position3.z = z;
-            gameObject.transform.position = position3;
+            roadBlock.transform.position = position;
+            position = roadBlock.transform.position;
+            position.y = transform.position.y + 0.2f;
+            roadBlock.transform.position = position;
+            position = roadBlock.transform.position;
+            position.z = transform.position.z;
+            roadBlock.transform.position = position;
         }
         StartCoroutine_Auto(Start());
     }
@@ -74,34 +72,30 @@ public class RoadBlocksCreator : MonoBehaviour
     {
         // The integer Range excludes its upper bound, so this gives 1 to 4 and picks one of four
         // lanes.
-        int num = UnityEngine.Random.Range(1, 5);
-        if (num == 1)
+        int lane = UnityEngine.Random.Range(1, 5);
+        if (lane == 1)
         {
-            float x = position01;
             Vector3 position = transform.position;
-            position.x = x;
+            position.x = position01;
             transform.position = position;
         }
-        if (num == 2)
+        if (lane == 2)
         {
-            float x2 = position02;
-            Vector3 position2 = transform.position;
-            position2.x = x2;
-            transform.position = position2;
+            Vector3 position = transform.position;
+            position.x = position02;
+            transform.position = position;
         }
-        if (num == 3)
+        if (lane == 3)
         {
-            float x3 = position03;
-            Vector3 position3 = transform.position;
-            position3.x = x3;
-            transform.position = position3;
+            Vector3 position = transform.position;
+            position.x = position03;
+            transform.position = position;
         }
-        if (num == 4)
+        if (lane == 4)
         {
-            float x4 = position04;
-            Vector3 position4 = transform.position;
-            position4.x = x4;
-            transform.position = position4;
+            Vector3 position = transform.position;
+            position.x = position04;
+            transform.position = position;
         }
         yield return new WaitForSeconds(0.1f);
         Emitter();

@@ -19,14 +19,14 @@ public class SideBlock : MonoBehaviour
 
     public virtual void Update()
     {
-        if (start == true)
+        if (start)
         {
             Vector3 position = transform.position;
             position.y = player.transform.position.y;
             transform.position = position;
-            Vector3 position2 = transform.position;
-            position2.z = player.transform.position.z;
-            transform.position = position2;
+            position = transform.position;
+            position.z = player.transform.position.z;
+            transform.position = position;
         }
     }
 }

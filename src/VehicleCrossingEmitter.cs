@@ -23,24 +23,21 @@ public class VehicleCrossingEmitter : MonoBehaviour
 
     public virtual void Emitter()
     {
-        bool flag = true;
         // Of 1, 2 and 3, only 1 is below 2, so a vehicle spawns one time in three, and only while
         // Controller.canPlay is true.
-        if (UnityEngine.Random.Range(1, 4) < 2 && Controller.canPlay == flag)
+        if (UnityEngine.Random.Range(1, 4) < 2 && Controller.canPlay)
         {
             // vehiclesQTY must not exceed vehicles.Length.
-            GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(vehicles[UnityEngine.Random.Range(0, vehiclesQTY)]);
-            var position = gameObject.transform.position;
+            GameObject vehicle = (GameObject)UnityEngine.Object.Instantiate(vehicles[UnityEngine.Random.Range(0, vehiclesQTY)]);
+            var position = vehicle.transform.position;
             position.x = transform.position.x;
-            gameObject.transform.position = position;
-            float y = transform.position.y;
-            var position2 = gameObject.transform.position;
-            position2.y = y;
-            gameObject.transform.position = position2;
-            float z = transform.position.z;
-            var position3 = gameObject.transform.position;
-            position3.z = z;
-            gameObject.transform.position = position3;
+            vehicle.transform.position = position;
+            position = vehicle.transform.position;
+            position.y = transform.position.y;
+            vehicle.transform.position = position;
+            position = vehicle.transform.position;
+            position.z = transform.position.z;
+            vehicle.transform.position = position;
         }
     }
 }
