@@ -205,8 +205,8 @@ public class Player : MonoBehaviour
             if (!GamePlayController.scoreTable)
             {
                 GamePlayController.scoreTable = true;
-                GameObject scoreTableInstace = (GameObject)Instantiate(scoreTable);
-                scoreTableInstace.SendMessage("Crashed", SendMessageOptions.DontRequireReceiver);
+                GameObject scoreTableInstance = (GameObject)Instantiate(scoreTable);
+                scoreTableInstance.SendMessage("Crashed", SendMessageOptions.DontRequireReceiver);
             }
         }
 

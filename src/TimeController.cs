@@ -70,7 +70,7 @@ public class TimeController : MonoBehaviour
 
 	public virtual IEnumerator TimesUp()
 	{
-		GameObject scoreTableInstace = default(GameObject);
+		GameObject scoreTableInstance = null;
 		// The static flag makes sure only one score table is made, even if several controllers
 		// reach zero.
 		if (!GamePlayController.scoreTable)
@@ -78,12 +78,12 @@ public class TimeController : MonoBehaviour
 			player.SendMessage("TimesUp", SendMessageOptions.DontRequireReceiver);
 			GamePlayController.scoreTable = true;
 			yield return new WaitForSeconds(2);
-			scoreTableInstace = (GameObject)Instantiate(scoreTable);
+			scoreTableInstance = (GameObject)Instantiate(scoreTable);
 		}
 		
-		if (scoreTableInstace != null)
+		if (scoreTableInstance != null)
 		{
-			scoreTableInstace.SendMessage("TimesUp", SendMessageOptions.DontRequireReceiver);
+			scoreTableInstance.SendMessage("TimesUp", SendMessageOptions.DontRequireReceiver);
 		}
 	}
 
