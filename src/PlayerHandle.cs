@@ -50,26 +50,22 @@ public class PlayerHandle : MonoBehaviour
             touch = Input.GetTouch(0);
             if (touch.phase == TouchPhase.Began)
             {
-                {
-                    firstPressPos = new Vector2(touch.position.x, touch.position.y);
-                }
+                firstPressPos = new Vector2(touch.position.x, touch.position.y);
             }
             if (touch.phase == TouchPhase.Ended)
             {
+                secondPressPos = new Vector2(touch.position.x, touch.position.y);
+                currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
+                currentSwipe.Normalize();
+                // On the unit vector, |x| < 0.5 means within 30 degrees of vertical. A tap
+                // gives a zero vector, which matches neither branch.
+                if (!(currentSwipe.y <= 0) && !(currentSwipe.x <= -.5f) && !(currentSwipe.x >= .5f))
                 {
-                    secondPressPos = new Vector2(touch.position.x, touch.position.y);
-                    currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
-                    currentSwipe.Normalize();
-                    // On the unit vector, |x| < 0.5 means within 30 degrees of vertical. A tap
-                    // gives a zero vector, which matches neither branch.
-                    if (!(currentSwipe.y <= 0) && !(currentSwipe.x <= -.5f) && !(currentSwipe.x >= .5f))
-                    {
-                        SendMessage("Jump", SendMessageOptions.DontRequireReceiver);
-                    }
-                    if (!(currentSwipe.y >= 0) && !(currentSwipe.x <= -.5f) && !(currentSwipe.x >= .5f))
-                    {
-                        SendMessage("Crouch", SendMessageOptions.DontRequireReceiver);
-                    }
+                    SendMessage("Jump", SendMessageOptions.DontRequireReceiver);
+                }
+                if (!(currentSwipe.y >= 0) && !(currentSwipe.x <= -.5f) && !(currentSwipe.x >= .5f))
+                {
+                    SendMessage("Crouch", SendMessageOptions.DontRequireReceiver);
                 }
             }
         }
